@@ -1,3 +1,4 @@
+using com.nxus.publisher;
 using QuickGolf;
 using UnityEngine;
 
@@ -12,6 +13,7 @@ namespace Example
         public static void Main()
         {
             RunBall();
+            RunAds();
         }
 
         static void RunBall()
@@ -50,6 +52,41 @@ namespace Example
             Debug.Log("Hurt animation at its last sprite; after " + frames + " frame(s): hurt shown "
                 + scene.Hurt.gameObject.activeSelf + ", sprite " + (scene.HurtSprite.sprite == null ? "cleared" : "kept")
                 + ", IsHurt " + scene.Hurt.GetBool("IsHurt") + "; the ball is in state None");
+        }
+
+        /// <summary>
+        /// Loads the ad bridge as Unity does: its inspector fields set, then Awake.
+        /// </summary>
+        public static void LoadPublisher(string androidApiKey, bool debuggingEnabled, bool testModeEnabled)
+        {
+            NxusPublisherSDK sdk = new GameObject("NxusPublisherSDK").AddComponent<NxusPublisherSDK>();
+            sdk.androidApiKey = androidApiKey;
+            sdk.debuggingEnabled = debuggingEnabled;
+            sdk.testModeEnabled = testModeEnabled;
+            sdk.gameObject.SendMessage("Awake");
+        }
+
+        static void RunAds()
+        {
+            LoadPublisher("example-android-key", true, true);
+            NxusPublisherSDK.showBanner("home_banner");
+            NxusPublisherSDK.loadInterstitial("level_end", false);
+            if (NxusPublisherSDK.isInterstitialLoaded("level_end"))
+                NxusPublisherSDK.showInterstitial("level_end");
+            NxusPublisherSDK.loadAutoCloseInterstitial("pause", 5, true);
+            NxusPublisherSDK.setAppWallConfiguration("#202020", "#30C030", "More games");
+            NxusPublisherSDK.loadAppWall("menu_wall", false);
+            if (NxusPublisherSDK.isAppWallLoaded("menu_wall"))
+                NxusPublisherSDK.showAppWall("menu_wall");
+            NxusPublisherSDK.loadInstallOffer("shop_offer", false);
+            if (NxusPublisherSDK.isInstallOfferLoaded("shop_offer"))
+                NxusPublisherSDK.showInstallOffer("shop_offer");
+
+            Debug.Log("Ad library holds: key " + Publisher.ApiKey + ", debugging " + Publisher.DebuggingEnabled
+                + ", test mode " + Publisher.TestModeEnabled + ", banner " + Publisher.Banner
+                + ", auto-close seconds of pause " + Publisher.AutoCloseSeconds["pause"]
+                + ", app wall configuration [" + string.Join(", ", Publisher.AppWallConfiguration)
+                + "], shown: " + string.Join("; ", Publisher.Shown));
         }
     }
 }

@@ -19,6 +19,7 @@ namespace Example
         public readonly SpriteRenderer HurtSprite;
         public readonly Sprite LastPic;
         public readonly DiContainer Container;
+        readonly TickableManager tickableManager;
 
         public BallScene()
         {
@@ -59,6 +60,7 @@ namespace Example
             ZenjectManagersInstaller.Install(Container);
             BallInstaller.Install(Container, ballSettings, deadSettings, deadSceneSettings, asyncProcessor);
             Container.Resolve<InitializableManager>().Initialize();
+            tickableManager = Container.Resolve<TickableManager>();
         }
 
         public Ball Ball
@@ -71,7 +73,7 @@ namespace Example
         /// </summary>
         public void Frame()
         {
-            Container.Resolve<TickableManager>().Update();
+            tickableManager.Update();
             MonoBehaviour.EndOfFrame();
         }
 

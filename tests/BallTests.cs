@@ -26,10 +26,12 @@ namespace QuickGolf.Tests
             ball = scene.Ball;
         }
 
+        static readonly FieldInfo stateField = typeof(Ball).GetField("state", BindingFlags.NonPublic | BindingFlags.Instance);
+
         BallState State
         {
-            get { return (BallState)typeof(Ball).GetField("state", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ball); }
-            set { typeof(Ball).GetField("state", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ball, value); }
+            get { return (BallState)stateField.GetValue(ball); }
+            set { stateField.SetValue(ball, value); }
         }
 
         /// <summary>

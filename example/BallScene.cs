@@ -78,6 +78,15 @@ namespace Example
         }
 
         /// <summary>
+        /// Unloads the scene as Unity does: its kernel's OnDestroy disposes the container's
+        /// disposables.
+        /// </summary>
+        public void Unload()
+        {
+            Container.Resolve<DisposableManager>().Dispose();
+        }
+
+        /// <summary>
         /// Sets a [SerializeField] field as Unity's scene loading does.
         /// </summary>
         static T Fill<T>(T target, string field, object value)

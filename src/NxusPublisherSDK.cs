@@ -46,8 +46,9 @@ public class NxusPublisherSDK : MonoBehaviour
     Debug.Log ("Awake - Android apiKey set: " + !string.IsNullOrEmpty(androidApiKey));
     Debug.Log ("Awake - iOS apiKey set: " + !string.IsNullOrEmpty(iOSApiKey));
         // Only the first Awake initializes the native library; later copies of this component
-        // leave the existing instance and its settings untouched.
-        if (instance == null)
+        // leave the existing instance and its settings untouched. The check compares references,
+        // as Unity's == takes an instance made with new for null.
+        if ((object)instance == null)
         {
             // Built with new rather than AddComponent, so Unity warns and the object has no
             // GameObject; only its fields and methods are used, which is enough for the JNI calls.

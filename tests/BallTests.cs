@@ -89,6 +89,19 @@ namespace QuickGolf.Tests
         }
 
         [Fact]
+        public void AnUnloadedScenesBallGetsNoMorePhysicsEvents()
+        {
+            RecordingState recorder = new RecordingState(ball);
+            State = recorder;
+            scene.Unload();
+            BallScene reloaded = new BallScene();
+
+            reloaded.BallObj.SendMessage("OnTriggerEnter2D", reloaded.Ball.ColliderBall);
+
+            Assert.Empty(recorder.Events);
+        }
+
+        [Fact]
         public void DeadShowsHurtThenHandsOverToNoneAfterTheLastSprite()
         {
             ball.Position = new Vector3(2, 3, 0);

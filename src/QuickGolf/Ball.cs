@@ -7,7 +7,7 @@ namespace QuickGolf
     /// Ball holds its scene parts and runs a swappable BallState, which gets Tick and the physics
     /// events.
     /// </summary>
-    public class Ball : ITickable, IInitializable
+    public class Ball : ITickable, IInitializable, System.IDisposable
     {
         /// <summary>
         /// Inspector-wired references; the getters expose them read-only.
@@ -100,11 +100,18 @@ namespace QuickGolf
             // The overlap collider is 1.4 times the physics collider, e.g. 0.5 becomes 0.7, so it
             // detects contact slightly before the ball touches.
             sceneSettings.BallOverlapColl.radius = sceneSettings.ColliderBall.radius * 1.4f;
-            // These are static events and are never unsubscribed, so a second Ball would also get
-            // them, and a disposed Ball stays referenced by them.
+            // These are static events; Dispose unsubscribes, so a Ball of an unloaded scene no
+            // longer gets them.
             BallHooks.TriggerEnter2D += OnTriggerEnter2D;
             BallHooks.CollisionEnter2D += OnCollisionEnter2D;
             BallHooks.CollisionExit2D += OnCollisionExit2D;
+        }
+
+        public void Dispose()
+        {
+            BallHooks.TriggerEnter2D -= OnTriggerEnter2D;
+            BallHooks.CollisionEnter2D -= OnCollisionEnter2D;
+            BallHooks.CollisionExit2D -= OnCollisionExit2D;
         }
 
         public SceneObjSettings SceneSettings

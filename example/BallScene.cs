@@ -14,7 +14,7 @@ namespace Example
     {
         public readonly GameObject BallObj;
         public readonly CircleCollider2D Overlap;
-        public readonly TrailMaker Trail;
+        public readonly TrailRenderer Trail;
         public readonly Animator Hurt;
         public readonly SpriteRenderer HurtSprite;
         public readonly Sprite LastPic;
@@ -34,7 +34,7 @@ namespace Example
             Overlap = overlapObj.AddComponent<CircleCollider2D>();
             GameObject trailObj = new GameObject("Trail");
             trailObj.transform.parent = BallObj.transform;
-            Trail = Fill(trailObj.AddComponent<TrailMaker>(), "trail", trailObj.AddComponent<TrailRenderer>());
+            Trail = trailObj.AddComponent<TrailRenderer>();
             GameObject hurtObj = new GameObject("Hurt");
             hurtObj.SetActive(false);
             Hurt = hurtObj.AddComponent<Animator>();

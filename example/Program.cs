@@ -24,10 +24,10 @@ namespace Example
             scene.Frame();
 
             ball.Position = new Vector3(3, 1, 0);
-            scene.Trail.Trail.AddPosition(ball.Position);
+            scene.Trail.AddPosition(ball.Position);
             ball.ChangeState(BallStates.Start);
             Debug.Log("Start: ball shown " + scene.BallObj.activeSelf + ", trail under the ball "
-                + (scene.Trail.transform.parent == ball.TransBall) + ", trail points " + scene.Trail.Trail.positionCount);
+                + (scene.Trail.transform.parent == ball.TransBall) + ", trail points " + scene.Trail.positionCount);
 
             ball.ChangeState(BallStates.Punched, new Vector2(4, 6));
             Debug.Log("Punched with (4, 6), mass " + ball.RigidBall.mass + ": velocity " + ball.RigidBall.velocity);

@@ -129,13 +129,13 @@ namespace QuickGolf.Tests
         public void StartBringsBackTheBallAndItsClearedTrail()
         {
             ball.ChangeState(BallStates.Dead);
-            scene.Trail.Trail.AddPosition(ball.Position);
+            scene.Trail.AddPosition(ball.Position);
 
             ball.ChangeState(BallStates.Start);
 
             Assert.True(scene.BallObj.activeSelf);
             Assert.Same(ball.TransBall, scene.Trail.transform.parent);
-            Assert.Equal(0, scene.Trail.Trail.positionCount);
+            Assert.Equal(0, scene.Trail.positionCount);
             Assert.False(scene.Hurt.gameObject.activeSelf);
         }
 

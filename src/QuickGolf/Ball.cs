@@ -34,7 +34,7 @@ namespace QuickGolf
 
             [Tooltip("Ball's trail")]
             [SerializeField]
-            TrailMaker trail;
+            TrailRenderer trail;
 
             public Transform BallObj
             {
@@ -73,7 +73,7 @@ namespace QuickGolf
                 get { return ballOverlap; } 
             }
 
-            public TrailMaker Trail 
+            public TrailRenderer Trail 
             { 
                 get { return trail; } 
             }
@@ -134,7 +134,7 @@ namespace QuickGolf
 
         public float Radius { get; private set; }
 
-        public TrailMaker Trails
+        public TrailRenderer Trails
         {
             get { return sceneSettings.Trail; }
         }

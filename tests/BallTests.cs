@@ -8,7 +8,7 @@ using Zenject;
 namespace QuickGolf.Tests
 {
     /// <summary>
-    /// The ball's jobs, through the example's scene: BallInstaller in a container with Zenject's
+    /// What the ball does, through the example's scene: BallInstaller in a container with Zenject's
     /// managers.
     /// </summary>
     public class BallTests

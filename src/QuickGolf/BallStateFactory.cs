@@ -4,6 +4,9 @@ using Zenject;
 
 namespace QuickGolf
 {
+    /// <summary>
+    /// Builds the ball's states for Ball.ChangeState.
+    /// </summary>
     public class BallStateFactory
     {
         readonly DiContainer container;

@@ -5,7 +5,7 @@ using Xunit;
 namespace QuickGolf.Tests
 {
     /// <summary>
-    /// The ad bridge's calls, through NxusPublisherSDK's static calls, reaching the ad library's
+    /// The ad bridge, through NxusPublisherSDK's static calls, reaching the ad library's
     /// stand-in. The bridge keeps its first Awake for the whole run, so the class makes it once,
     /// whichever test runs first, and each test uses placements of its own.
     /// </summary>
